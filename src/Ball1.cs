@@ -1,0 +1,58 @@
+using UnityEngine;
+
+public class Ball1 : MonoBehaviour {
+	
+	public int Lane;
+	public int Multiplier;
+	public int lives;
+	public GameObject MapObject;
+	public Texture MapTexture;
+	public string str;
+	public string Suffix;
+	// Use this for initialization
+	void Start () {
+		Multiplier=Random.Range(1,10);
+	}
+	
+	void OnTriggerEnter(Collider col)
+	{
+		if (col.tag=="Respawn")
+		{
+			music solid=GameObject.Find("Solid").GetComponent<music>();
+			solid.coin=solid.coin+1;
+			solid.score=solid.score+1;
+			if(Multiplier==10)
+			{
+				Multiplier=0;
+			}
+			if(Multiplier<10)
+			{
+				Multiplier=Multiplier+1;
+			}
+			Diamond diamond=col.GetComponent<Diamond>();
+			diamond.death=true;
+		}
+
+
+		if (col.tag =="GameController")
+		{
+			GateState gate=GameObject.Find("Plane4").GetComponent<GateState>();
+			gate.IsMoving=true;
+			gate.BallSpawned=true;
+
+			create creator=GameObject.Find("Creater").GetComponent<create>();
+			creator.yes=true;
+
+			Destroy (gameObject);
+		}
+	}
+	void Update()
+	{
+		music solid=GameObject.Find("Solid").GetComponent<music>();
+		Suffix=solid.SelectedOption;
+		str=Multiplier.ToString()+Suffix;
+		MapObject=GameObject.Find("maps");
+		MapTexture=(Texture)Resources.Load(str);
+		MapObject.renderer.material.mainTexture=MapTexture;
+	}
+}

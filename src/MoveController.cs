@@ -1,0 +1,52 @@
+using UnityEngine;
+
+public class MoveController : MonoBehaviour {
+
+	// Use this for initialization
+	public GameObject Lifter;
+	public GameObject Slider;
+	public GameObject TapTargetObject;
+	public bool IsMoving;
+	void Start () {
+		
+	}
+	void OnMouseDown(){
+		TapTarget target=TapTargetObject.GetComponent<TapTarget>();
+		target.SoundEnabled=true;
+		TapTarget targetCheck=TapTargetObject.GetComponent<TapTarget>();
+		if(targetCheck.IsAnimating==false){
+			IsMoving=true;		
+		}
+	}
+	public int Mode;
+	// Update is called once per frame
+	void Update () {
+		TapTarget target=TapTargetObject.GetComponent<TapTarget>();
+		TapTarget sceneTarget=GameObject.Find("qwer1").GetComponent<TapTarget>();
+		if(sceneTarget.IsAnimating==false){
+			if(Mode==0 && IsMoving==true){
+				GateState gate=GameObject.Find("Plane4").GetComponent<GateState>();
+				gate.g=false;
+				float tr=Mathf.Lerp(Slider.transform.position.x,-11.9f,Time.deltaTime*3);
+				Slider.transform.position=new Vector3(tr,Slider.transform.position.y,Slider.transform.position.z);
+				music player=GameObject.Find("Solid").GetComponent<music>();
+				player.IsShowingScore=true;
+			 if(Slider.transform.position.x<=-11.85f){
+
+					IsMoving=false;
+			    }
+			}
+			if(Mode==1 && target.IsAnimating==false && IsMoving==true){
+				float tr1=Mathf.Lerp(Lifter.transform.position.z,-3.5f,Time.deltaTime*3);
+				Lifter.transform.position=new Vector3(Lifter.transform.position.x,Lifter.transform.position.y,tr1);		
+				float tr=Mathf.Lerp(Slider.transform.position.x,-11.9f,Time.deltaTime*3);
+				Slider.transform.position=new Vector3(tr,Slider.transform.position.y,Slider.transform.position.z);										
+			    if(Slider.transform.position.x<=-11.85f){
+					IsMoving=false;
+			    }			
+			}
+	
+		}
+
+	}
+}
