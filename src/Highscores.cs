@@ -8,7 +8,7 @@ public class Highscores : MonoBehaviour
 {
 	const string privateCode = "YOUR_DREAMLO_PRIVATE_CODE";
 	const string publicCode = "YOUR_DREAMLO_PUBLIC_CODE";
-	const string webURL = "http://dreamlo.com/lb/";
+	public string webURL = "http://dreamlo.com/lb/";
 
 	public string cool;
 	public int LastSubmittedScore;

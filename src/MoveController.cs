@@ -26,7 +26,7 @@ public class MoveController : MonoBehaviour {
 		if(sceneTarget.IsAnimating==false){
 			if(Mode==0 && IsMoving==true){
 				GateState gate=GameObject.Find("Plane4").GetComponent<GateState>();
-				gate.g=false;
+				gate.BallSpawned=false;
 				float tr=Mathf.Lerp(Slider.transform.position.x,-11.9f,Time.deltaTime*3);
 				Slider.transform.position=new Vector3(tr,Slider.transform.position.y,Slider.transform.position.z);
 				music player=GameObject.Find("Solid").GetComponent<music>();

@@ -15,7 +15,6 @@ public class OptionSelector : MonoBehaviour {
 	}
 	void OnMouseDown(){
 		if(IsSelectable==true){
-			IsSelected=true;
 			OptionSelector option1=OptionOne.GetComponent<OptionSelector>();
 			option1.IsSelected=false;
 			OptionSelector option2=OptionTwo.GetComponent<OptionSelector>();
@@ -28,6 +27,7 @@ public class OptionSelector : MonoBehaviour {
 			option6.IsSelected=false;
 			OptionSelector option5=OptionFive.GetComponent<OptionSelector>();
 			option5.IsSelected=false;
+			IsSelected=true;
 		}
 	}
 	// Update is called once per frame

@@ -22,14 +22,14 @@ public class TapTarget : MonoBehaviour {
 		}
 		MoveController mover=GameObject.Find("chik").GetComponent<MoveController>();
 		GateState gate=GameObject.Find("Plane4").GetComponent<GateState>();
-		if(gate.end1 == false && mover.IsMoving ==false){
+		if(gate.IsMoving == false && mover.IsMoving ==false){
 			SoundEnabled=false;
 			music player=GameObject.Find("Solid").GetComponent<music>();
 			player.score=0;
 			player.IsShowingScore=false;
 			if(mover.IsMoving ==false){
 				if(this.transform.position.z>=-8.25f){
-					Gate.end1=false;
+					Gate.IsMoving=false;
 				}
 			}		
 			IsAnimating=true;
