@@ -45,6 +45,11 @@ public static class Example
 			Console.WriteLine("no such object: " + line);
 			return;
 		}
+		if (target != null && !target.activeSelf && word[0] != "show")
+		{
+			Console.WriteLine(word[1] + " is inactive: " + line);
+			return;
+		}
 		switch (word[0])
 		{
 			case "click":
