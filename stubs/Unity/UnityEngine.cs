@@ -241,7 +241,6 @@ namespace UnityEngine
 		public static void LoadLevel(int index)
 		{
 			foreach (var g in objects) Kill(g);
-			routines.Clear();
 			Console.WriteLine("level " + index + " loaded");
 			loading = true;
 			levels[index]();
@@ -296,13 +295,11 @@ namespace UnityEngine
 			return m;
 		}
 
-		internal static void Send(Component c, string name, object value)
+		internal static void Send(Component c, string name, object value = null)
 		{
 			var m = Method(c.GetType(), name);
 			if (m != null) Try(() => m.Invoke(c, m.GetParameters().Length == 0 ? null : new[] { value }));
 		}
-
-		static void Send(Component c, string name) { Send(c, name, null); }
 
 		// An exception thrown by a script is printed and the frame goes on, as Unity's console does.
 		static void Try(Action action)
