@@ -50,8 +50,8 @@ public class AdManager : MonoBehaviour
 
     public void PlayRewardedAd ()
     {
-        ShowAd("rewardedVideo");
         RewardState=1;
+        ShowAd("rewardedVideo");
     }
 
     void ShowAd (string zoneID)

@@ -80,7 +80,7 @@ public class Monilka : MonoBehaviour
 		}
 		if(RewardCount==3)
 		{
-			DayText=System.DateTime.Now.ToString("dd");
+			DayText=System.DateTime.Now.ToString("yyyyMMdd");
 
 			LastDay=int.Parse(DayText);
 			RewardCount=4;
@@ -95,7 +95,7 @@ public class Monilka : MonoBehaviour
 			}
 		}
 
-		DayText=System.DateTime.Now.ToString("dd");
+		DayText=System.DateTime.Now.ToString("yyyyMMdd");
 		
 		Today=int.Parse(DayText);
 		if(RewardCount>3)
