@@ -34,18 +34,15 @@ public static class LeaderboardServer
 				catch (Exception) { return; }
 				var part = context.Request.RawUrl.Split('/');
 				string answer = null;
-				lock (best)
+				if (part.Length == 6 && part[1] == "lb" && part[3] == "add" && int.TryParse(part[5], out int score))
 				{
-					if (part.Length == 6 && part[1] == "lb" && part[3] == "add" && int.TryParse(part[5], out int score))
-					{
-						string name = WebUtility.UrlDecode(part[4]);
-						best[name] = best.TryGetValue(name, out int kept) ? Math.Max(kept, score) : score;
-						answer = "OK";
-					}
-					else if (part.Length == 5 && part[1] == "lb" && part[3] == "pipe" && part[4] == "")
-					{
-						answer = string.Concat(best.OrderByDescending(entry => entry.Value).Select(entry => entry.Key + "|" + entry.Value + "\n"));
-					}
+					string name = WebUtility.UrlDecode(part[4]);
+					best[name] = best.TryGetValue(name, out int kept) ? Math.Max(kept, score) : score;
+					answer = "OK";
+				}
+				else if (part.Length == 5 && part[1] == "lb" && part[3] == "pipe" && part[4] == "")
+				{
+					answer = string.Concat(best.OrderByDescending(entry => entry.Value).Select(entry => entry.Key + "|" + entry.Value + "\n"));
 				}
 				context.Response.StatusCode = answer == null ? 404 : 200;
 				var body = Encoding.UTF8.GetBytes(answer ?? "Not found");
