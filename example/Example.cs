@@ -26,7 +26,7 @@ public static class Example
 		var diamond = Prefab("diamond");
 		diamond.tag = "Respawn";
 		diamond.AddComponent<Diamond>();
-		Prefab("ball1").AddComponent<Ball1>().gameObject.AddComponent<Rigidbody>();
+		Prefab("ball1").AddComponent<Ball>().gameObject.AddComponent<Rigidbody>();
 		for (int multiplier = 1; multiplier <= 10; multiplier++)
 			foreach (var skin in Skins) Resources.Add(multiplier + skin, Texture(multiplier + skin));
 		Engine.LoadLevel(level);
@@ -147,7 +147,7 @@ public static class Example
 
 	static void Game()
 	{
-		var solid = Add<music>("Solid");
+		var solid = Add<PlayerStats>("Solid");
 		solid.CoinLabelMain = Label("CoinLabelMain");
 		solid.CoinLabelSecond = Label("CoinLabelSecond");
 		solid.CoinLabelThird = Label("CoinLabelThird");
@@ -156,7 +156,7 @@ public static class Example
 		gate.LivesLabel = Label("LivesLabel");
 		gate.Pivot = Make("Pivot", 0, 0, -21.2f);
 		gate.Slider = Make("GateSlider", 11.4f);
-		Add<create>("Creater");
+		Add<Spawner>("Creater");
 		Make("maps");
 		Make("Drain", 0, 0, -10).tag = "GameController";
 		Add<Bumper>("Bumper", 0.75f, 0.34f, 2.4f);
@@ -177,7 +177,7 @@ public static class Example
 		highscores.StatusText = Label("StatusText");
 		highscores.NameInput = Add<NameInput>("Rename");
 		highscores.NameInput.InputField = Add<InputField>("NameField");
-		Add<podchet>("podchet");
+		Add<PageCounter>("podchet");
 		var panel = Make("Panel");
 		panel.SetActive(false);
 		var forward = Make("QWE");
@@ -186,7 +186,7 @@ public static class Example
 		increment.ShowPanel = back;
 		increment.max = 1;
 		forward.AddComponent<PageForwardButton>();
-		back.AddComponent<down1>().Panel = forward;
+		back.AddComponent<DecrementButton>().Panel = forward;
 		back.AddComponent<PageBackButton>();
 		var reset = Add<PageForwardButton>("Reset");
 		reset.IsReset = true;
@@ -240,21 +240,21 @@ public static class Example
 		Add<AdTapCounter>("AdTap");
 		foreach (var slot in new[] { "Reward1", "Reward2" })
 		{
-			var reward = Add<Monilka>(slot);
+			var reward = Add<RewardedAdButton>(slot);
 			reward.IsSecondSlot = slot == "Reward2";
 			reward.DayTexture = Texture("come back tomorrow");
 			reward.AltTexture = Texture("watch an ad");
 		}
-		Add<CLICK>("Colour").TargetObject = Make("ColourTarget");
+		Add<RandomColor>("Colour").TargetObject = Make("ColourTarget");
 		Add<More>("More");
-		Add<reklama>("Banner");
-		Add<NewBehaviourScript>("Intro");
+		Add<AdBanner>("Banner");
+		Add<TimedMover>("Intro");
 		Add<SwipeLevelLoader>("Swipe");
 	}
 
-	static coins Shop(string name, int kind, int price, string key)
+	static ShopItem Shop(string name, int kind, int price, string key)
 	{
-		var shop = Add<coins>(name);
+		var shop = Add<ShopItem>(name);
 		shop.Kind = kind;
 		shop.Price = price;
 		shop.PurchaseKey = key;

@@ -3,7 +3,7 @@ using OnePF;
 
 public class DemoBilling : MonoBehaviour
 {
-	public coins Coins;
+	public ShopItem Coins;
 
 
 	public const string googleKey = "YOUR_GOOGLE_PLAY_PUBLIC_KEY";

@@ -21,7 +21,7 @@ public class GateState : MonoBehaviour {
 	void OnMouseDown()
 	{
 
-		music solid=GameObject.Find("Solid").GetComponent<music>();
+		PlayerStats solid=GameObject.Find("Solid").GetComponent<PlayerStats>();
 		if(lives>=1)
 		{
 			if (gameObject.transform.position.z>=-8.35f)
@@ -41,7 +41,7 @@ public class GateState : MonoBehaviour {
 
 	void Update () {
 		LivesLabel.text=lives.ToString();
-		music solid=GameObject.Find("Solid").GetComponent<music>();
+		PlayerStats solid=GameObject.Find("Solid").GetComponent<PlayerStats>();
 		lives=solid.lives;
 		if(lives>=1)
 		{

@@ -50,7 +50,7 @@ public class Highscores : MonoBehaviour
 			DownloadHighscores();
 			propusk1=false;
 		}
-		music solid=GameObject.Find("Solid").GetComponent<music>();
+		PlayerStats solid=GameObject.Find("Solid").GetComponent<PlayerStats>();
 		Score=   solid.hiscore;
 		if(LastSubmittedScore<	Score)
 		{

@@ -17,7 +17,7 @@ public class IncrementButton : MonoBehaviour
 
 	void OnMouseDown()
 	{
-		podchet counter=GameObject.Find("podchet").GetComponent<podchet>();
+		PageCounter counter=GameObject.Find("podchet").GetComponent<PageCounter>();
 		if(counter.Count<max)
 		{
 			counter.Count++;
@@ -40,11 +40,11 @@ public class IncrementButton : MonoBehaviour
 			PlayerPrefs.SetInt("A",Mode);
 		}
 		
-		podchet counter=GameObject.Find("podchet").GetComponent<podchet>();
+		PageCounter counter=GameObject.Find("podchet").GetComponent<PageCounter>();
 		if(counter.Count>0)
 		{
 			ShowPanel.SetActive(true);
-			down1 backButton=GameObject.Find("QWE1").GetComponent<down1>();
+			DecrementButton backButton=GameObject.Find("QWE1").GetComponent<DecrementButton>();
 			backButton.max=max;
 			gameObject.transform.localScale=new Vector3(0.2211699f,0.4630684f,0.5265566f);
 			gameObject.transform.position=new Vector3(1.193596f,14.93f,-10.85501f);

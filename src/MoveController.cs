@@ -29,7 +29,7 @@ public class MoveController : MonoBehaviour {
 				gate.BallSpawned=false;
 				float tr=Mathf.Lerp(Slider.transform.position.x,-11.9f,Time.deltaTime*3);
 				Slider.transform.position=new Vector3(tr,Slider.transform.position.y,Slider.transform.position.z);
-				music player=GameObject.Find("Solid").GetComponent<music>();
+				PlayerStats player=GameObject.Find("Solid").GetComponent<PlayerStats>();
 				player.IsShowingScore=true;
 			 if(Slider.transform.position.x<=-11.85f){
 

@@ -32,7 +32,7 @@ public class OptionSelector : MonoBehaviour {
 	}
 	// Update is called once per frame
 	void Update () {
-	music player=GameObject.Find("Solid").GetComponent<music>();
+	PlayerStats player=GameObject.Find("Solid").GetComponent<PlayerStats>();
 		if(IsSelected==true){
 			player.SelectedOption=OptionValue;
 

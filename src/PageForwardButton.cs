@@ -23,7 +23,7 @@ public class PageForwardButton : MonoBehaviour
 		}
 		if(IsReset)
 		{
-			podchet counter=GameObject.Find("podchet").GetComponent<podchet>();
+			PageCounter counter=GameObject.Find("podchet").GetComponent<PageCounter>();
 			counter.Count=0;
 			Highscores leaderboard=GameObject.Find("Leaderboard").GetComponent<Highscores>();
 			leaderboard.PageOffset=0;

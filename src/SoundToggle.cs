@@ -6,12 +6,12 @@ public class SoundToggle : MonoBehaviour {
 	public AudioClip HitSound;
 	// Use this for initialization
 	void Start () {
-	music player=GameObject.Find("Solid").GetComponent<music>();
+	PlayerStats player=GameObject.Find("Solid").GetComponent<PlayerStats>();
 		audio.Play();
 		player.IsMusicOn=false;		
 	}
 	void OnMouseDown(){
-		music player=GameObject.Find("Solid").GetComponent<music>();
+		PlayerStats player=GameObject.Find("Solid").GetComponent<PlayerStats>();
 		if(player.IsMusicOn==true){
 			audio.Play();
 			this.gameObject.renderer.material.mainTexture=SoundOnTexture;

@@ -24,7 +24,7 @@ public class TapTarget : MonoBehaviour {
 		GateState gate=GameObject.Find("Plane4").GetComponent<GateState>();
 		if(gate.IsMoving == false && mover.IsMoving ==false){
 			SoundEnabled=false;
-			music player=GameObject.Find("Solid").GetComponent<music>();
+			PlayerStats player=GameObject.Find("Solid").GetComponent<PlayerStats>();
 			player.score=0;
 			player.IsShowingScore=false;
 			if(mover.IsMoving ==false){

@@ -60,7 +60,7 @@ public class GameTests : Scene
 	public void BallScoresADiamond()
 	{
 		Run("wait 2");
-		var ball = Get<Ball1>("ball1(Clone)");
+		var ball = Get<Ball>("ball1(Clone)");
 		var diamond = Example.Find("diamond(Clone)");
 		ball.Multiplier = 10;
 		Run("hit ball1(Clone) diamond(Clone)", "wait 2");
@@ -212,7 +212,7 @@ public class GameTests : Scene
 	[Fact]
 	public void ThreeRewardedAdsADayGiveLives()
 	{
-		var reward = Get<Monilka>("Reward1");
+		var reward = Get<RewardedAdButton>("Reward1");
 		Run("wait 1");
 		for (int ad = 0; ad < 3; ad++)
 		{
@@ -236,7 +236,7 @@ public class GameTests : Scene
 		Run("wait 1");
 		Advertisement.Initialize(null, false);
 		Run("click Reward2", "wait 3");
-		Assert.Equal((0, 0), (Solid.lives, Get<Monilka>("Reward2").RewardCount));
+		Assert.Equal((0, 0), (Solid.lives, Get<RewardedAdButton>("Reward2").RewardCount));
 		Assert.InRange(Get<UnityEngine.UI.Text>("AdMessage").color.a, 0.9f, 1f);
 	}
 
@@ -263,7 +263,7 @@ public class GameTests : Scene
 	[Fact]
 	public void BannerIsMarkedClickedAndGoesAtFrameFive()
 	{
-		var banner = Get<reklama>("Banner");
+		var banner = Get<AdBanner>("Banner");
 		Run("click Banner");
 		Assert.True(banner.Clicked && banner.gameObject);
 		banner.Frames = 5;

@@ -80,7 +80,7 @@ public class LeaderboardTests : Scene, IDisposable
 	{
 		PostSix();
 		Run("click Refresh", "click QWE", "wait 1", "click Reset");
-		Assert.Equal((0, 0), (Get<podchet>("podchet").Count, Get<Highscores>("Leaderboard").PageOffset));
+		Assert.Equal((0, 0), (Get<PageCounter>("podchet").Count, Get<Highscores>("Leaderboard").PageOffset));
 		Assert.False(Example.Find("Panel").activeSelf);
 	}
 

@@ -31,5 +31,5 @@ public abstract class Scene
 
 	protected static string Text(string name) => Get<Text>(name).text;
 
-	protected static music Solid => Get<music>("Solid");
+	protected static PlayerStats Solid => Get<PlayerStats>("Solid");
 }

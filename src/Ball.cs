@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class Ball1 : MonoBehaviour {
+public class Ball : MonoBehaviour {
 	
 	public int Lane;
 	public int Multiplier;
@@ -18,7 +18,7 @@ public class Ball1 : MonoBehaviour {
 	{
 		if (col.tag=="Respawn")
 		{
-			music solid=GameObject.Find("Solid").GetComponent<music>();
+			PlayerStats solid=GameObject.Find("Solid").GetComponent<PlayerStats>();
 			solid.coin=solid.coin+1;
 			solid.score=solid.score+1;
 			if(Multiplier==10)
@@ -40,7 +40,7 @@ public class Ball1 : MonoBehaviour {
 			gate.IsMoving=true;
 			gate.BallSpawned=true;
 
-			create creator=GameObject.Find("Creater").GetComponent<create>();
+			Spawner creator=GameObject.Find("Creater").GetComponent<Spawner>();
 			creator.yes=true;
 
 			Destroy (gameObject);
@@ -48,7 +48,7 @@ public class Ball1 : MonoBehaviour {
 	}
 	void Update()
 	{
-		music solid=GameObject.Find("Solid").GetComponent<music>();
+		PlayerStats solid=GameObject.Find("Solid").GetComponent<PlayerStats>();
 		Suffix=solid.SelectedOption;
 		str=Multiplier.ToString()+Suffix;
 		MapObject=GameObject.Find("maps");

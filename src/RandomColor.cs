@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class CLICK : MonoBehaviour {
+public class RandomColor : MonoBehaviour {
 	public GameObject TargetObject;
 	public Texture TargetTexture;
 	public int RandomValue;

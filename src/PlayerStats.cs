@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-public class music : MonoBehaviour {
+public class PlayerStats : MonoBehaviour {
 	public int Multiplier=1;
 	public Text CoinLabelMain,CoinLabelSecond,CoinLabelThird,ScoreLabel;
 	public int coin;

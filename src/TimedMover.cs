@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class NewBehaviourScript : MonoBehaviour 
+public class TimedMover : MonoBehaviour 
 {
 
 	public float timer=500;

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class reklama : MonoBehaviour {
+public class AdBanner : MonoBehaviour {
 	public bool Clicked=false;
 	public int Frames;
 	void Start () 

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class create : MonoBehaviour {
+public class Spawner : MonoBehaviour {
 	public GameObject DiamondObject;
 	public Vector3 target1;
 	public Vector3 target2;

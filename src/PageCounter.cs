@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class podchet : MonoBehaviour
+public class PageCounter : MonoBehaviour
 {
 	public int Count;
 	// Use this for initialization

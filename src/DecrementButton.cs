@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class down1 : MonoBehaviour
+public class DecrementButton : MonoBehaviour
 {
 	public int Count;
 	public int max;
@@ -12,7 +12,7 @@ public class down1 : MonoBehaviour
 	}
 	void OnMouseDown()
 	{
-		podchet counter=GameObject.Find("podchet").GetComponent<podchet>();
+		PageCounter counter=GameObject.Find("podchet").GetComponent<PageCounter>();
 		if(counter.Count>0)
 		{
 			counter.Count--;
@@ -20,7 +20,7 @@ public class down1 : MonoBehaviour
 	}
 	void Update ()
 	{
-		podchet counter=GameObject.Find("podchet").GetComponent<podchet>();
+		PageCounter counter=GameObject.Find("podchet").GetComponent<PageCounter>();
 		if(counter.Count<max)
 		{
 			Panel.SetActive(true);

@@ -1,7 +1,7 @@
 using UnityEngine;
 using System;
 
-public class Monilka : MonoBehaviour
+public class RewardedAdButton : MonoBehaviour
 {
 	public int Progress,LastDay,Today,RewardCount;
 	public int Flag;
@@ -57,7 +57,7 @@ public class Monilka : MonoBehaviour
 		if(AdResult==2)
 		{
 			RewardCount++;
-			music solid=GameObject.Find("Solid").GetComponent<music>();
+			PlayerStats solid=GameObject.Find("Solid").GetComponent<PlayerStats>();
 			if((IsSecondSlot==true)&&(solid.lives<2))
 			{
 				solid.lives=2;

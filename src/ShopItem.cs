@@ -3,7 +3,7 @@ using UnityEngine.UI;
 using GooglePlayGames.BasicApi;
 using GooglePlayGames;
 
-public class coins : MonoBehaviour
+public class ShopItem : MonoBehaviour
 {
 	public int Price;
 	// Use this for initialization
@@ -22,7 +22,7 @@ public class coins : MonoBehaviour
 
 	public void Cursed()
 	{
-		music solid=GameObject.Find("Solid").GetComponent<music>();
+		PlayerStats solid=GameObject.Find("Solid").GetComponent<PlayerStats>();
 		OptionSelector selector=ItemObject.GetComponent<OptionSelector>();
 		if((Kind==0)&&(solid.coin>=Price))
 		{
@@ -45,7 +45,7 @@ public class coins : MonoBehaviour
 	}
 	void Update ()
 	{
-		music solid=GameObject.Find("Solid").GetComponent<music>();
+		PlayerStats solid=GameObject.Find("Solid").GetComponent<PlayerStats>();
 		OptionSelector selector=ItemObject.GetComponent<OptionSelector>();
 		if((Purchased==1)&&(Kind==0))
 		{
