@@ -7,7 +7,7 @@ public class Ball : MonoBehaviour {
 	public int lives;
 	public GameObject MapObject;
 	public Texture MapTexture;
-	public string str;
+	public string TextureName;
 	public string Suffix;
 	// Use this for initialization
 	void Start () {
@@ -41,7 +41,7 @@ public class Ball : MonoBehaviour {
 			gate.BallSpawned=true;
 
 			Spawner creator=GameObject.Find("Creater").GetComponent<Spawner>();
-			creator.yes=true;
+			creator.SpawnBall=true;
 
 			Destroy (gameObject);
 		}
@@ -50,9 +50,9 @@ public class Ball : MonoBehaviour {
 	{
 		PlayerStats solid=GameObject.Find("Solid").GetComponent<PlayerStats>();
 		Suffix=solid.SelectedOption;
-		str=Multiplier.ToString()+Suffix;
+		TextureName=Multiplier.ToString()+Suffix;
 		MapObject=GameObject.Find("maps");
-		MapTexture=(Texture)Resources.Load(str);
+		MapTexture=(Texture)Resources.Load(TextureName);
 		MapObject.renderer.material.mainTexture=MapTexture;
 	}
 }

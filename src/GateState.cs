@@ -9,7 +9,7 @@ public class GateState : MonoBehaviour {
 	public Text LivesLabel;
 	public bool IsRetreating=false;
 	public bool BallSpawned=false;
-	public bool yes;
+	public bool HasLives;
 	public GameObject Pivot;
 	public GameObject Slider;
 
@@ -45,11 +45,11 @@ public class GateState : MonoBehaviour {
 		lives=solid.lives;
 		if(lives>=1)
 		{
-			yes=true;
+			HasLives=true;
 		}
 		else
 		{
-			yes=false;
+			HasLives=false;
 		}
 
 		if (gameObject.transform.position.z>=-8.3f)

@@ -10,12 +10,12 @@ public class Highscores : MonoBehaviour
 	const string publicCode = "YOUR_DREAMLO_PUBLIC_CODE";
 	public string webURL = "http://dreamlo.com/lb/";
 
-	public string cool;
+	public string SavedName;
 	public int LastSubmittedScore;
 	public bool IsRenaming;
 	public bool PendingUpload;
-	public bool propusk;
-	public bool propusk1;
+	public bool NextPage;
+	public bool PreviousPage;
 	private DisplayHighscores highscoreDisplay;
 	public Highscore[] highscoresList;
 	static Highscores instance;
@@ -24,7 +24,7 @@ public class Highscores : MonoBehaviour
 	public Text Line1,Line2,Line3,Line4;
 	public int PageOffset;
 	public Text StatusText;
-	public string job="player";
+	public string PlayerName="player";
 	public int Score=1011;
 	public int RenameState=1;
 	void Awake()
@@ -32,30 +32,30 @@ public class Highscores : MonoBehaviour
 		highscoreDisplay = GetComponent<DisplayHighscores>();	// No need to create a Instance of a Script Because this Script is inthe same gameobject.
 		
 		instance = this;
-		cool= PlayerPrefs.GetString("CL");
+		SavedName= PlayerPrefs.GetString("CL");
 	}
 
 	void Update()
 	{
-		if(propusk)
+		if(NextPage)
 		{
 			PageOffset+=4;
 			DownloadHighscores();
-			propusk=false; 
+			NextPage=false; 
 		}
 
-		if(propusk1)
+		if(PreviousPage)
 		{
 			PageOffset-=4;
 			DownloadHighscores();
-			propusk1=false;
+			PreviousPage=false;
 		}
 		PlayerStats solid=GameObject.Find("Solid").GetComponent<PlayerStats>();
 		Score=   solid.hiscore;
 		if(LastSubmittedScore<	Score)
 		{
 			DownloadHighscores();
-			AddNewHighscore (job,Score );
+			AddNewHighscore (PlayerName,Score );
 			LastSubmittedScore=Score;
 		}
 		if(NameInput.NameSubmitted==true)
@@ -67,7 +67,7 @@ public class Highscores : MonoBehaviour
 		}
 		if(PendingUpload)
 		{
-			AddNewHighscore (job,Score );
+			AddNewHighscore (PlayerName,Score );
 			PendingUpload=false;
 		}
 	}
@@ -165,36 +165,36 @@ public class Highscores : MonoBehaviour
 		
 			if(i<=entries.Length)
 			{
-				if(cool==username)
+				if(SavedName==username)
 				{
 
-					ScoreLabel.text=((i+1)+". "+cool+" "+Score);
+					ScoreLabel.text=((i+1)+". "+SavedName+" "+Score);
 
 				}
 			}
 			if(IsRenaming==true)
 			{
-				if(job.Length>8)
+				if(PlayerName.Length>8)
 						{
 					StatusText.text="*Change name";
 					RenameState=0;
 							IsRenaming=false;
 						}
-				if(job!=username)
+				if(PlayerName!=username)
 				{
 					if((RenameState==1)&&(i==(entries.Length-1)))
 					{
 						PendingUpload=true;
-						print(job.Length);
-						cool = job;
-						PlayerPrefs.SetString("CL",cool);
+						print(PlayerName.Length);
+						SavedName = PlayerName;
+						PlayerPrefs.SetString("CL",SavedName);
 						LastSubmittedScore=Score;
 						IsRenaming=false;
 						pageButton.Mode=1;
 					}
 				}
 				else
-					if(job==username)
+					if(PlayerName==username)
 				{
 					StatusText.text="*Change name";
 					RenameState=0;

@@ -27,8 +27,8 @@ public class MoveController : MonoBehaviour {
 			if(Mode==0 && IsMoving==true){
 				GateState gate=GameObject.Find("Plane4").GetComponent<GateState>();
 				gate.BallSpawned=false;
-				float tr=Mathf.Lerp(Slider.transform.position.x,-11.9f,Time.deltaTime*3);
-				Slider.transform.position=new Vector3(tr,Slider.transform.position.y,Slider.transform.position.z);
+				float sliderX=Mathf.Lerp(Slider.transform.position.x,-11.9f,Time.deltaTime*3);
+				Slider.transform.position=new Vector3(sliderX,Slider.transform.position.y,Slider.transform.position.z);
 				PlayerStats player=GameObject.Find("Solid").GetComponent<PlayerStats>();
 				player.IsShowingScore=true;
 			 if(Slider.transform.position.x<=-11.85f){
@@ -37,10 +37,10 @@ public class MoveController : MonoBehaviour {
 			    }
 			}
 			if(Mode==1 && target.IsAnimating==false && IsMoving==true){
-				float tr1=Mathf.Lerp(Lifter.transform.position.z,-3.5f,Time.deltaTime*3);
-				Lifter.transform.position=new Vector3(Lifter.transform.position.x,Lifter.transform.position.y,tr1);		
-				float tr=Mathf.Lerp(Slider.transform.position.x,-11.9f,Time.deltaTime*3);
-				Slider.transform.position=new Vector3(tr,Slider.transform.position.y,Slider.transform.position.z);										
+				float lifterZ=Mathf.Lerp(Lifter.transform.position.z,-3.5f,Time.deltaTime*3);
+				Lifter.transform.position=new Vector3(Lifter.transform.position.x,Lifter.transform.position.y,lifterZ);		
+				float sliderX=Mathf.Lerp(Slider.transform.position.x,-11.9f,Time.deltaTime*3);
+				Slider.transform.position=new Vector3(sliderX,Slider.transform.position.y,Slider.transform.position.z);										
 			    if(Slider.transform.position.x<=-11.85f){
 					IsMoving=false;
 			    }			

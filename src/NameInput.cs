@@ -12,7 +12,7 @@ public class NameInput : MonoBehaviour
 	{
 		EnteredName=InputField.text;
 		Highscores leaderboard = GameObject.Find("Leaderboard").GetComponent<Highscores>();
-		leaderboard.job=EnteredName;
+		leaderboard.PlayerName=EnteredName;
 		NameSubmitted=true;
 	}
 	void Update () 

@@ -13,7 +13,7 @@ public class PageBackButton : MonoBehaviour
 		if((IsReset==false)&&(IsRefresh==false))
 		{  
 			Highscores leaderboard=GameObject.Find("Leaderboard").GetComponent<Highscores>();
-			leaderboard.propusk1=true;
+			leaderboard.PreviousPage=true;
 
 		}
 

@@ -19,7 +19,7 @@ public class PageForwardButton : MonoBehaviour
 		if((IsReset==false)&&(IsRefresh==false))
 		{  
 			Highscores leaderboard=GameObject.Find("Leaderboard").GetComponent<Highscores>();
-			leaderboard.propusk=true;
+			leaderboard.NextPage=true;
 		}
 		if(IsReset)
 		{

@@ -9,7 +9,7 @@ public class PlayerStats : MonoBehaviour {
 	public bool MusicResumed;
 	public bool IsShowingScore;
 	public string HighLabel;
-	public bool IsMusicOn;
+	public bool IsMuted;
 	public int score;
 	public int hiscore;
 	public string SelectedOption;

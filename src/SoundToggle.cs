@@ -8,17 +8,17 @@ public class SoundToggle : MonoBehaviour {
 	void Start () {
 	PlayerStats player=GameObject.Find("Solid").GetComponent<PlayerStats>();
 		audio.Play();
-		player.IsMusicOn=false;		
+		player.IsMuted=false;		
 	}
 	void OnMouseDown(){
 		PlayerStats player=GameObject.Find("Solid").GetComponent<PlayerStats>();
-		if(player.IsMusicOn==true){
+		if(player.IsMuted==true){
 			audio.Play();
 			this.gameObject.renderer.material.mainTexture=SoundOnTexture;
-			player.IsMusicOn=false;
+			player.IsMuted=false;
 			player.MusicResumed=true;
 		}else{
-				player.IsMusicOn=true;
+				player.IsMuted=true;
 			audio.Stop();
 			this.gameObject.renderer.material.mainTexture=SoundOffTexture;
 		}

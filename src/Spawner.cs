@@ -2,10 +2,10 @@ using UnityEngine;
 
 public class Spawner : MonoBehaviour {
 	public GameObject DiamondObject;
-	public Vector3 target1;
-	public Vector3 target2;
+	public Vector3 DiamondPosition;
+	public Vector3 BallPosition;
 
-	public bool yes=true;
+	public bool SpawnBall=true;
 	void Start () {
 		
 	}
@@ -14,29 +14,29 @@ public class Spawner : MonoBehaviour {
 	{
 
 
-		target1.z=Random.Range(-0.4f,-9.5f);
-		target1.x=Random.Range(-4,4.3f);
-		target1.y=0.5712891f;
+		DiamondPosition.z=Random.Range(-0.4f,-9.5f);
+		DiamondPosition.x=Random.Range(-4,4.3f);
+		DiamondPosition.y=0.5712891f;
 
-		target2.z=2.400254f;
+		BallPosition.z=2.400254f;
 
-		target2.x=Random.Range(0,1.5f);
-		target2.y=0.3359137f;
+		BallPosition.x=Random.Range(0,1.5f);
+		BallPosition.y=0.3359137f;
 
 		DiamondObject=GameObject.Find("diamond(Clone)");
 		if(DiamondObject==null)
 		{
 			GameObject newShotObj =
-				(GameObject) GameObject.Instantiate(Resources.Load("diamond"),target1,transform.rotation);
+				(GameObject) GameObject.Instantiate(Resources.Load("diamond"),DiamondPosition,transform.rotation);
 		}
-		if(yes)
+		if(SpawnBall)
 		{
 			GateState gate=GameObject.Find("Plane4").GetComponent<GateState>();
 			if (gate.BallSpawned==false)
 			{
 				GameObject newShotObj =
-					(GameObject) GameObject.Instantiate(Resources.Load("ball1"),target2,transform.rotation);
-				yes=false;
+					(GameObject) GameObject.Instantiate(Resources.Load("ball1"),BallPosition,transform.rotation);
+				SpawnBall=false;
 				gate.BallSpawned=true;
 			}
 		}

@@ -42,14 +42,14 @@ public class TapTarget : MonoBehaviour {
 		}
 		MoveController mover=GameObject.Find("chik").GetComponent<MoveController>();
 		if(IsAnimating==true){
-			float tx=Mathf.Lerp(ShelfA.transform.position.x,4.2f,Time.deltaTime*3);
-			ShelfA.transform.position=new Vector3(tx,ShelfA.transform.position.y,ShelfA.transform.position.z);
-			float tx1=Mathf.Lerp(ShelfB.transform.position.z,-22.6f,Time.deltaTime*2.5f);
-			ShelfB.transform.position=new Vector3(ShelfB.transform.position.x,ShelfB.transform.position.y,tx1);
-			float tx2=Mathf.Lerp(NearPanel.transform.position.z,-21.2f,Time.deltaTime*3);
-			NearPanel.transform.position=new Vector3(NearPanel.transform.position.x,NearPanel.transform.position.y,tx2);
-			float tx3=Mathf.Lerp(FarPanel.transform.position.x,11.4f,Time.deltaTime*3);
-			FarPanel.transform.position=new Vector3(tx3,FarPanel.transform.position.y,FarPanel.transform.position.z);
+			float shelfAX=Mathf.Lerp(ShelfA.transform.position.x,4.2f,Time.deltaTime*3);
+			ShelfA.transform.position=new Vector3(shelfAX,ShelfA.transform.position.y,ShelfA.transform.position.z);
+			float shelfBZ=Mathf.Lerp(ShelfB.transform.position.z,-22.6f,Time.deltaTime*2.5f);
+			ShelfB.transform.position=new Vector3(ShelfB.transform.position.x,ShelfB.transform.position.y,shelfBZ);
+			float nearPanelZ=Mathf.Lerp(NearPanel.transform.position.z,-21.2f,Time.deltaTime*3);
+			NearPanel.transform.position=new Vector3(NearPanel.transform.position.x,NearPanel.transform.position.y,nearPanelZ);
+			float farPanelX=Mathf.Lerp(FarPanel.transform.position.x,11.4f,Time.deltaTime*3);
+			FarPanel.transform.position=new Vector3(farPanelX,FarPanel.transform.position.y,FarPanel.transform.position.z);
 			if(ShelfB.transform.position.z<=-22){
 				IsAnimating=false;
 				mover.IsMoving=false;
