@@ -13,8 +13,7 @@ public class MoveController : MonoBehaviour {
 	void OnMouseDown(){
 		TapTarget target=TapTargetObject.GetComponent<TapTarget>();
 		target.SoundEnabled=true;
-		TapTarget targetCheck=TapTargetObject.GetComponent<TapTarget>();
-		if(targetCheck.IsAnimating==false){
+		if(target.IsAnimating==false){
 			IsMoving=true;		
 		}
 	}

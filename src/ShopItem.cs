@@ -23,7 +23,6 @@ public class ShopItem : MonoBehaviour
 	public void Cursed()
 	{
 		PlayerStats solid=GameObject.Find("Solid").GetComponent<PlayerStats>();
-		OptionSelector selector=ItemObject.GetComponent<OptionSelector>();
 		if((Kind==0)&&(solid.coin>=Price))
 		{
 			{
@@ -45,7 +44,6 @@ public class ShopItem : MonoBehaviour
 	}
 	void Update ()
 	{
-		PlayerStats solid=GameObject.Find("Solid").GetComponent<PlayerStats>();
 		OptionSelector selector=ItemObject.GetComponent<OptionSelector>();
 		if((Purchased==1)&&(Kind==0))
 		{

@@ -26,16 +26,14 @@ public class Spawner : MonoBehaviour {
 		DiamondObject=GameObject.Find("diamond(Clone)");
 		if(DiamondObject==null)
 		{
-			GameObject newShotObj =
-				(GameObject) GameObject.Instantiate(Resources.Load("diamond"),DiamondPosition,transform.rotation);
+			GameObject.Instantiate(Resources.Load("diamond"),DiamondPosition,transform.rotation);
 		}
 		if(SpawnBall)
 		{
 			GateState gate=GameObject.Find("Plane4").GetComponent<GateState>();
 			if (gate.BallSpawned==false)
 			{
-				GameObject newShotObj =
-					(GameObject) GameObject.Instantiate(Resources.Load("ball1"),BallPosition,transform.rotation);
+				GameObject.Instantiate(Resources.Load("ball1"),BallPosition,transform.rotation);
 				SpawnBall=false;
 				gate.BallSpawned=true;
 			}
